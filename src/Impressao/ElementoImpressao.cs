@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Consumer.Impressao
+{
+    public class ElementoImpressao
+    {
+        public List<IItemImpressao> Itens { get; set; } = new List<IItemImpressao>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Consumer.Impressao
+{
+    public enum FormasImpressao
+    {
+        Normal,
+        SegundoPlano
+    }
+}

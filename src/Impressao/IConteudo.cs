@@ -1,0 +1,7 @@
+namespace Consumer.Impressao
+{
+    public interface IConteudo
+    {
+        string Titulo { get; set; }
+    }
+}

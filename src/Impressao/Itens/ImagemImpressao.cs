@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace Consumer.Impressao.Itens
+{
+    public class ImagemImpressao : IItemImpressao
+    {
+        public Image Imagem { get; internal set; }
+    }
+}

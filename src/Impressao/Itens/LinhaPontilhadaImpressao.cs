@@ -1,0 +1,6 @@
+namespace Consumer.Impressao.Itens
+{
+    public class LinhaPontilhadaImpressao : IItemImpressao
+    {
+    }
+}

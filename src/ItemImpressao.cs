@@ -1,0 +1,9 @@
+namespace Consumer.Impressao
+{
+    public enum EstilosFonte
+    {
+        Normal = 0,
+        Negrito,
+        Riscado
+    }
+}
