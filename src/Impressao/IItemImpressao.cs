@@ -1,0 +1,6 @@
+namespace Consumer.Impressao
+{
+    public interface IItemImpressao
+    {
+    }
+}

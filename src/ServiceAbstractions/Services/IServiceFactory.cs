@@ -1,0 +1,6 @@
+namespace Consumer.ServiceAbstractions.Services
+{
+    public interface IServiceFactory
+    {
+    }
+}
