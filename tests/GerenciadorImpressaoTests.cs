@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
+using Timer = System.Windows.Forms.Timer;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,6 +32,18 @@ namespace Consumer.Impressao.Tests
             Assert.True(resposta.Success, resposta.Message);
             var copia = new[] { "MINHA LOJA", "----------", "   nfce   " };
             Assert.Equal(copia.Concat(copia), File.ReadAllLines(caminho));
+        }
+
+        [Fact]
+        public void SegundoPlanoImprimeEmOutraTarefa()
+        {
+            var caminho = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            var param = new ImpressaoParam(true) { Impressora = caminho, Forma = FormasImpressao.SegundoPlano };
+
+            var resposta = new GerenciadorImpressao().Imprimir(param, Gerenciador());
+
+            Assert.True(resposta.Success, resposta.Message);
+            Assert.True(SpinWait.SpinUntil(() => File.Exists(caminho) && File.ReadAllLines(caminho).Length == 3, 5000));
         }
 
         [Fact]

@@ -40,10 +40,11 @@ namespace Consumer.Impressao
         /// </summary>
         public void AddItems(IList<TextoImpressao> impressoes)
         {
-            this.desenhos.Add((g, area) => impressoes
-                .Select((t, i) => DesenharTexto(g, t, new RectangleF(area.X + i * area.Width / impressoes.Count, area.Y, area.Width / impressoes.Count, area.Height)))
-                .DefaultIfEmpty()
-                .Max());
+            this.desenhos.Add((g, area) =>
+            {
+                var coluna = area.Width / impressoes.Count;
+                return impressoes.Select((t, i) => DesenharTexto(g, t, new RectangleF(area.X + i * coluna, area.Y, coluna, area.Height))).DefaultIfEmpty().Max();
+            });
         }
 
         public void AddLinhaPontilhada()
