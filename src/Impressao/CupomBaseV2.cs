@@ -15,7 +15,7 @@ namespace Consumer.Impressao
         public ItemImpressaoCreator ImpressaoCreator { get; private set; }
         public List<ElementoImpressao> Elementos { get; private set; } = new List<ElementoImpressao>();
 
-        #region Contructors
+        #region Constructors
 
         public CupomBaseV2(IServiceFactory factory, CupomSettings settings)
         {
