@@ -19,12 +19,12 @@ namespace Consumer.Impressao
         {
             if (ConteudoTexto != null)
             {
-                this.ConteudoTexto?.Inicializar(Cupom.Settings);
+                this.ConteudoTexto.Inicializar(Cupom.Settings);
             }
 
             if (ConteudoGrafico != null)
             {
-                this.ConteudoGrafico?.Inicializar(Cupom.Settings);
+                this.ConteudoGrafico.Inicializar(Cupom.Settings);
             }
         }
 
@@ -37,21 +37,18 @@ namespace Consumer.Impressao
                 if (elemento.Itens.Count() == 1)
                 {
                     var it = elemento.Itens.First();
-                    if (it is TextoImpressao)
+                    if (it is TextoImpressao texto)
                     {
-                        var tie = it as TextoImpressao;
-                        ConteudoTexto?.AddItem(tie);
-                        ConteudoGrafico?.AddItem(tie);
+                        ConteudoTexto?.AddItem(texto);
+                        ConteudoGrafico?.AddItem(texto);
                     }
-                    else if (it is QrCodeImpressao)
+                    else if (it is QrCodeImpressao qr)
                     {
-                        var qr = it as QrCodeImpressao;
                         ConteudoTexto?.AddQrCode(qr);
                         ConteudoGrafico?.AddQrCode(qr);
                     }
-                    else if (it is ImagemImpressao)
+                    else if (it is ImagemImpressao img)
                     {
-                        var img = it as ImagemImpressao;
                         ConteudoTexto?.AddImagem(img);
                         ConteudoGrafico?.AddImagem(img);
                     }
@@ -72,10 +69,9 @@ namespace Consumer.Impressao
 
                     foreach (var item in elemento.Itens)
                     {
-                        if (item is TextoImpressao)
+                        if (item is TextoImpressao texto)
                         {
-                            var te = item as TextoImpressao;
-                            itens.Add(te);
+                            itens.Add(texto);
                         }
                     }
 
