@@ -21,7 +21,7 @@ namespace Exemplo
                 TamanhoFonte = "M",
                 UsarNovoCupom = true,
             };
-            var settings = new CupomSettings { Largura = 40, MaxColunasTabela = 3, ImpressaoLocal = config };
+            var settings = new CupomSettings { Largura = CupomInfos.LarguraMinima, MaxColunasTabela = 3, ImpressaoLocal = config };
             var cupom = new CupomBaseV2(null, settings) { Titulo = "Venda 1" };
             cupom.Iniciar();
             cupom.AddLogo();
